@@ -221,7 +221,9 @@ namespace Reflection2
                 g.DrawLine(p, xaux + 10, 2.25F, xaux + 10, 2.75F);
                 Font f = new Font("Times New Roman", 2F, FontStyle.Italic);
                 g.DrawString("a", f, Brushes.Gray, xaux + 4, 2.5F);
+                f.Dispose();
             }
+            p.Dispose();
             DrawWave(g);
         }
 
@@ -324,6 +326,7 @@ namespace Reflection2
                 p.StartCap = LineCap.RoundAnchor;
                 g.DrawLines(p, PA);
             }
+            p.Dispose();
           
         }
 
