@@ -261,7 +261,7 @@ namespace Reflection2
                 // The first point is a far sentinel at 9999. Replacing it with xmax+1 keeps the
                 // line just off screen, and the loop then starts at 1 so this point is not
                 // shifted.
-                PA[0] = new PointF((float)(xmax + 1), 0);        //手前の値を入れ替える-見やすくする
+                PA[0] = new PointF(xmax + 1, 0);        //手前の値を入れ替える-見やすくする
                 for (int i = 1; i < PA.Length; i++)
                 {
                     PA[i].X += ct;
@@ -363,8 +363,8 @@ namespace Reflection2
             {
                 n = 10;
                 PA = new PointF[3 * n + 3];
-                PA[0] = new PointF((float)9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(9999, 0);
+                PA[1] = new PointF(0, 0);
 
                 float x = 0;
                 int u1 = 1;
@@ -385,14 +385,14 @@ namespace Reflection2
 
                     x += -y * 10;
                     u1++;
-                    PA[u1] = new PointF((float)(-b * (j - 1) / r - 10), x);
+                    PA[u1] = new PointF(-b * (j - 1) / r - 10, x);
                     x += y * 10;
                     u1++;
-                    PA[u1] = new PointF((float)(-b * (j - 1) / r - 20), x);
+                    PA[u1] = new PointF(-b * (j - 1) / r - 20, x);
                     u1++;
-                    PA[u1] = new PointF((float)(-b * j / r), x);
+                    PA[u1] = new PointF(-b * j / r, x);
                 }
-                PA[3 * n + 2] = new PointF((float)-9999, 0);
+                PA[3 * n + 2] = new PointF(-9999, 0);
                 return PA;
             }
 
@@ -401,36 +401,36 @@ namespace Reflection2
             {
                 n = 12;
                 PA = new PointF[3 * n + 5];
-                PA[0] = new PointF((float)9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(9999, 0);
+                PA[1] = new PointF(0, 0);
 
                 float x = 0;
                 float y = -1 * rr * k;
                 x += -y * 10;
-                PA[2] = new PointF((float)-10, x);
+                PA[2] = new PointF(-10, x);
                 y = (rr)*k;
                 x += y * (10 - b / r);
-                PA[3] = new PointF((float)-b / r, x);
+                PA[3] = new PointF(-b / r, x);
                 y = ((r * r) + 4 * r - 1) / (rx * rx) * k;
                 x += y * (b / r - 20);
-                PA[4] = new PointF((float)-20, x);
+                PA[4] = new PointF(-20, x);
                 int u1 = 4;  //0-1
                 for (int j = 1; j <= n; j++)
                 {
                     y = (4 * r * k) / (rx * rx) * (float)Math.Pow(rr, j - 1);
                     x += y * (10 - b / r);
                     u1++;
-                    PA[u1] = new PointF((float)(-j * b / r - 10), x);
+                    PA[u1] = new PointF(-j * b / r - 10, x);
                     y = -y;
                     x += y * (10 - b / r);
                     u1++;
-                    PA[u1] = new PointF((float)(-(j + 1) * b / r), x);
+                    PA[u1] = new PointF(-(j + 1) * b / r, x);
                     y = -((8 * r * k) / (rx * rx * rx)) * (float)Math.Pow(rr, j - 1); 
                     x += y *(b / r - 20);
                     u1++;
-                    PA[u1] = new PointF((float)(-j * b / r - 20), x);
+                    PA[u1] = new PointF(-j * b / r - 20, x);
                 }
-                PA[3 * n + 4] = new PointF((float)-9999, 0);
+                PA[3 * n + 4] = new PointF(-9999, 0);
                 return PA;
             }
 
@@ -440,7 +440,7 @@ namespace Reflection2
                 // n is the number of pulse lengths on the string at once. For r=3 and l=10, n =
                 // ceil(30/20) = 2, and m = 10·n = 20 extra vertex groups are generated to cover
                 // the screen.
-                n = (int)Math.Ceiling((double)(r * 10 / b));    //ひもに何枚のパルスがかかっているか
+                n = (int)Math.Ceiling(r * 10 / b);    //ひもに何枚のパルスがかかっているか
                 int m = (int)(2 * xmax / 10) * n;
                 // The array length differs by one between the two sub-branches. The last element
                 // is always the closing sentinel, set through PA.Length-1.
@@ -448,8 +448,8 @@ namespace Reflection2
                     PA = new PointF[3 * n + 3 * m + 5];
                 else
                     PA = new PointF[3 * n + 3 * m + 6];
-                PA[0] = new PointF((float)9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(9999, 0);
+                PA[1] = new PointF(0, 0);
                 //ひもにすべてがかかる場合のばねの形
                 float x = 0;
                 for (int j = 1; j < n; j++)
@@ -460,43 +460,43 @@ namespace Reflection2
                     else
                         y = (float)(k * (1 - (rr + 1) * Math.Pow(rr, j - 1)));
                     x -=  y *b/r;
-                    PA[j + 1] = new PointF((float)(-b  * j / r), x);
+                    PA[j + 1] = new PointF(-b  * j / r, x);
                 }
                 float a1 = (float)(k * (1 - (rr + 1) * Math.Pow(rr, n - 1)));
                 x -= a1 * (10 - b * (n - 1) / r);
-                PA[n + 1] = new PointF((float)-10, x);
+                PA[n + 1] = new PointF(-10, x);
                 for (int j = 1; j < n; j++)
                 {
                     float a2 = (float)Math.Pow(rr, j - 1);
                     float a3 = (float)Math.Pow(rr, n + j - 2);
-                    float y = (float)(k * ((rr + 1) * (2 * a2 - a3) - 1));
+                    float y = k * ((rr + 1) * (2 * a2 - a3) - 1);
                     x += -y * (b * n / r - 10);
-                    PA[n + 2 * j] = new PointF((float)(-(n + j - 1) * b / r), x);
-                    y = (float)(k * ((rr + 1) * (2 * a2 - rr * a3) - 1));
+                    PA[n + 2 * j] = new PointF(-(n + j - 1) * b / r, x);
+                    y = k * ((rr + 1) * (2 * a2 - rr * a3) - 1);
                     x += -y * (10 - b * (n - 1) / r);
-                    PA[n + 2 * j + 1] = new PointF((float)(-10 - j * b / r), x);
+                    PA[n + 2 * j + 1] = new PointF(-10 - j * b / r, x);
                 }
                 //ひもの先頭が1枚目の終わりで切れているとき以下を実行
                 if ((2 * n - 1) * l / r >= d)               
                 {
                     float b2 = (float)Math.Pow(rr, n - 1);
                     float b3 = (float)Math.Pow(rr, 2 * n - 2);
-                    float y = (float)(k * ((rr + 1) * (2 * b2 - b3) - 1));
+                    float y = k * ((rr + 1) * (2 * b2 - b3) - 1);
                     x += -y * (10 - b * (n - 1) / r);
-                    PA[3 * n] = new PointF((float)(-20), x);
+                    PA[3 * n] = new PointF(-20, x);
                     float a4 = (float)Math.Pow(rr, n - 1);
                     for (int i = 1; i <= m + 1; i++)
                     {
                         float a5 = (float)Math.Pow(rr, i - 1);
-                        y = (float)((1 + rr) * a5 * ((2 * a4 - a4 * a4) - 1)) * k;
+                        y = ((1 + rr) * a5 * ((2 * a4 - a4 * a4) - 1)) * k;
                         x += -y * ((2 * n - 1) * b / r - 20);
-                        PA[3 * n + 3 * i - 2] = new PointF((float)(-(2 * n + i - 2) * b / r), x);
-                        y = (float)((1 + rr) * a5 * ((2 * a4 - a4 * a4 * rr) - 1)) * k;
+                        PA[3 * n + 3 * i - 2] = new PointF(-(2 * n + i - 2) * b / r, x);
+                        y = ((1 + rr) * a5 * ((2 * a4 - a4 * a4 * rr) - 1)) * k;
                         x += -y * (10 - b * (n - 1) / r);
-                        PA[3 * n + 3 * i - 1] = new PointF((float)(-(n + i - 1) * b / r - 10), x);
-                        y = (float)((1 + rr) * a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
+                        PA[3 * n + 3 * i - 1] = new PointF(-(n + i - 1) * b / r - 10, x);
+                        y = ((1 + rr) * a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
                         x += -y * (10 - b * (n - 1) / r);
-                        PA[3 * n + 3 * i] = new PointF((float)(-i * b / r - 20), x); 
+                        PA[3 * n + 3 * i] = new PointF(-i * b / r - 20, x); 
                     }
                 }
 
@@ -508,26 +508,26 @@ namespace Reflection2
                     float a3 = (float)Math.Pow(rr, 2 * n - 2);
                     float y = ((rr + 1) * (2 * a2 - a3) - 1) * k;
                     x += -y * (n * b / r - 10);
-                    PA[3 * n] = new PointF((float)(-(2 * n - 1) * b / r), x);
+                    PA[3 * n] = new PointF(-(2 * n - 1) * b / r, x);
                     y = ((rr + 1) * (2 * a2 - rr * a3) - 1) * k;
                     x += -y * (20 - (2 * n - 1) *b / r);
-                    PA[3 * n + 1] = new PointF((float)-20, x);
+                    PA[3 * n + 1] = new PointF(-20, x);
                     float a4 = (float)Math.Pow(rr, n - 1);
                     for (int i = 0; i <= m; i++)
                     {
                         float a5 = (float)Math.Pow(rr, i);
-                        y = (float)((1 + rr) * a5 * ((2 * a4 - a4 * a4 * rr) - 1)) * k;
+                        y = ((1 + rr) * a5 * ((2 * a4 - a4 * a4 * rr) - 1)) * k;
                         x += -y * (n * e - 10);
-                        PA[3 * n + 3 * i + 2] = new PointF((float)(-(n + i) * e - 10), x);
-                        y = (float)((1 + rr) * a5 * ((2 * a4 * rr - a4 * a4 * rr) - 1)) * k;
+                        PA[3 * n + 3 * i + 2] = new PointF(-(n + i) * e - 10, x);
+                        y = ((1 + rr) * a5 * ((2 * a4 * rr - a4 * a4 * rr) - 1)) * k;
                         x += -y * (n * e - 10);
-                        PA[3 * n + 3 * i + 3] = new PointF((float)(-(2 * n + i) * e), x);
-                        y = (float)((1 + rr) * a5 * ((2 * a4 * rr - a4 * a4 * rr * rr) - 1)) * k;
+                        PA[3 * n + 3 * i + 3] = new PointF(-(2 * n + i) * e, x);
+                        y = ((1 + rr) * a5 * ((2 * a4 * rr - a4 * a4 * rr * rr) - 1)) * k;
                         x += -y * (20 - (2 * n - 1) * e);
-                        PA[3 * n + 3 * i + 4] = new PointF((float)(-(i + 1) * e - 20), x);
+                        PA[3 * n + 3 * i + 4] = new PointF(-(i + 1) * e - 20, x);
                     }
                 }
-                PA[PA.Length - 1] = new PointF((float)-9999, 0);
+                PA[PA.Length - 1] = new PointF(-9999, 0);
                 return PA;
             }
               
@@ -550,8 +550,8 @@ namespace Reflection2
             {
                 n = 10;
                 PA = new PointF[3 * n + 3];
-                PA[0] = new PointF((float)-9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(-9999, 0);
+                PA[1] = new PointF(0, 0);
 
                 float x = 0;
                 int u1 = 1;
@@ -574,14 +574,14 @@ namespace Reflection2
                     }
                     x += y * r *10;
                     u1++;
-                    PA[u1] = new PointF((float)(b * (j - 1) + r * 10), x);
+                    PA[u1] = new PointF(b * (j - 1) + r * 10, x);
                     x -= y * r * 10;
                     u1++;
-                    PA[u1] = new PointF((float)(b * (j - 1) + 2 * r * 10), x);
+                    PA[u1] = new PointF(b * (j - 1) + 2 * r * 10, x);
                     u1++;
-                    PA[u1] = new PointF((float)(b * j), x);
+                    PA[u1] = new PointF(b * j, x);
                 }
-                PA[3 * n + 2] = new PointF((float)9999, 0);
+                PA[3 * n + 2] = new PointF(9999, 0);
                 return PA;
             }
 
@@ -590,36 +590,36 @@ namespace Reflection2
             {
                 n = 12;
                 PA = new PointF[3 * n + 5];
-                PA[0] = new PointF((float)-9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(-9999, 0);
+                PA[1] = new PointF(0, 0);
 
                 float x = 0;
                 float y = (2 * k / rx);
                 x += y * r *10;
-                PA[2] = new PointF((float)(r * 10), x);
+                PA[2] = new PointF(r * 10, x);
                 y = (-2 * k / rx);
                 x += y * (b - r * 10);
-                PA[3] = new PointF((float)b, x);
+                PA[3] = new PointF(b, x);
                 y = (-4 * k / (rx * rx));
                 x += y * (2 * r * 10 - b);
-                PA[4] = new PointF((float)(2 * r * 10), x);
+                PA[4] = new PointF(2 * r * 10, x);
                 int u1 = 4;  //0-1
                 for (int j = 1; j <= n; j++)
                 {
                     y = (2 * k / rx) * (float)Math.Pow(rr, j);
                     x += y * (b - r * 10);
                     u1++;
-                    PA[u1] = new PointF((float)(j * b + r * 10), x);
+                    PA[u1] = new PointF(j * b + r * 10, x);
                     y = -y;
                     x += y * (b - r * 10);
                     u1++;
-                    PA[u1] = new PointF((float)((j + 1) * b), x);
+                    PA[u1] = new PointF((j + 1) * b, x);
                     y = (-4 * k / (rx * rx)) * (float)Math.Pow(rr, j);
                     x += y * (2 * r * 10 - b);
                     u1++;
-                    PA[u1] = new PointF((float)(j * b + 2 * r * 10), x);
+                    PA[u1] = new PointF(j * b + 2 * r * 10, x);
                 }
-                PA[3 * n + 4] = new PointF((float)9999, 0);
+                PA[3 * n + 4] = new PointF(9999, 0);
                 return PA;
             }
 
@@ -633,54 +633,54 @@ namespace Reflection2
                     PA = new PointF[3 * n + 3 * m + 5];
                 else
                     PA = new PointF[3 * n + 3 * m + 6];
-                PA[0] = new PointF((float)-9999, 0);
-                PA[1] = new PointF((float)0, 0);
+                PA[0] = new PointF(-9999, 0);
+                PA[1] = new PointF(0, 0);
                 //ひもにすべてがかかる場合のひも
                 float x = 0;
                 for (int j = 1; j < n; j++)
                 {
                     float ax = (float)Math.Pow(rr, j);
-                    float y = (float)(k * (1 - ax));
+                    float y = k * (1 - ax);
                     x += y * b;
-                    PA[j + 1] = new PointF((float)(b * j ), x);
+                    PA[j + 1] = new PointF(b * j , x);
                 }
                 float a1 = (float)(k * (1 - Math.Pow(rr, n)));
                 x += a1 * (10 * r - b * (n - 1));
-                PA[n + 1] = new PointF((float)(r * 10), x);
+                PA[n + 1] = new PointF(r * 10, x);
  
                 for (int j = 1; j < n; j++)
                 {
                     float a2 = (float)Math.Pow(rr, j);
                     float a3 = (float)Math.Pow(rr, n + j - 1);
-                    float y = (float)(k * (2 * a2 - a3 - 1));
+                    float y = k * (2 * a2 - a3 - 1);
                     x += y * (n * b - r * 10);
-                    PA[n + 2 * j] = new PointF((float)((n + j - 1) * b), x);
-                    y = (float)(k * (2 * a2 - a3 * rr - 1));
+                    PA[n + 2 * j] = new PointF((n + j - 1) * b, x);
+                    y = k * (2 * a2 - a3 * rr - 1);
                     x += y * (r * 10 - (n - 1) * b);
-                    PA[n + 2 * j + 1] = new PointF((float)(r * 10 + j * b), x);
+                    PA[n + 2 * j + 1] = new PointF(r * 10 + j * b, x);
                 }
                 //ひもの先頭が1枚目の終わりで切れているとき以下を実行
                 if ((2 * n - 1) * l / r >= d)               
                 {
                     float b2 = (float)Math.Pow(rr, n);
                     float b3 = (float)Math.Pow(rr, 2 * n - 1);
-                    float y = (float)(k * (2 * b2 - b3 - 1));
+                    float y = k * (2 * b2 - b3 - 1);
                     x += y * ( r*10 - (n - 1) * b);
-                    PA[3 * n] = new PointF((float)(2 * r * 10), x);
+                    PA[3 * n] = new PointF(2 * r * 10, x);
 
                     float a4 = (float)Math.Pow(rr, n - 1);
                     for (int i = 0; i <= m; i++)
                     {
                         float a5 = (float)Math.Pow(rr, i + 1);
-                        y = (float)(  a5* (2 * a4 - a4 * a4 - 1)) * k;
+                        y = (  a5* (2 * a4 - a4 * a4 - 1)) * k;
                         x += y * ((2 * n - 1) * b - 2*r * 10);
-                        PA[3 * n + 3 * i + 1] = new PointF((float)((2 * n + i - 1) * b), x);
-                        y = (float)(a5 * (2 * a4 - a4 * a4 * rr - 1)) * k;
+                        PA[3 * n + 3 * i + 1] = new PointF((2 * n + i - 1) * b, x);
+                        y = (a5 * (2 * a4 - a4 * a4 * rr - 1)) * k;
                         x += y * (r * 10 - (n - 1) * b);
-                        PA[3 * n + 3 * i + 2] = new PointF((float)((n + i) * b + r*10), x);
-                        y = (float)( a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
+                        PA[3 * n + 3 * i + 2] = new PointF((n + i) * b + r*10, x);
+                        y = ( a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
                         x += y * (r * 10 - (n - 1) * b);
-                        PA[3 * n + 3 * i + 3] = new PointF((float)((i + 1) * b + 2 * r * 10), x);
+                        PA[3 * n + 3 * i + 3] = new PointF((i + 1) * b + 2 * r * 10, x);
                     } 
                 }
                 //ひもの先頭が1枚目の途中で切れているとき以下を実行
@@ -688,31 +688,31 @@ namespace Reflection2
                 {
                     float a2 = (float)Math.Pow(rr, n);
                     float a3 = (float)Math.Pow(rr, 2 * n - 1);
-                    float y = (float)(k * (2 * a2 - a3 -1));
+                    float y = k * (2 * a2 - a3 -1);
                     x += y * (n * b - r * 10);
-                    PA[3 * n] = new PointF((float)((2 * n - 1) * b ), x);
-                    y = (float)(k * (2 * a2 - rr*a3 - 1));
+                    PA[3 * n] = new PointF((2 * n - 1) * b , x);
+                    y = k * (2 * a2 - rr*a3 - 1);
                     x += y * (2 * r * 10 - (2 * n - 1) * b);
-                    PA[3 * n + 1] = new PointF((float)(2 * r * 10), x);
+                    PA[3 * n + 1] = new PointF(2 * r * 10, x);
 
                     float a4 = (float)Math.Pow(rr, n - 1);
                     for (int i = 0; i <= m; i++)
                     {
                         float a5 = (float)Math.Pow(rr, i + 1);
-                        y = (float)(  a5 * (2 * a4 - a4 * a4 *rr - 1)) * k;
+                        y = (  a5 * (2 * a4 - a4 * a4 *rr - 1)) * k;
                         // In this sub-branch, positions are built in spring units through e and
                         // then multiplied by r.
                         x += y * (n * e - 10) * r;
-                        PA[3 * n + 3 * i + 2] = new PointF((float)((n + i ) * e +10)*r, x);
-                        y = (float)(a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
+                        PA[3 * n + 3 * i + 2] = new PointF(((n + i ) * e +10)*r, x);
+                        y = (a5 * (2 * a4 * rr - a4 * a4 * rr - 1)) * k;
                         x += y * (n * e - 10) * r;
-                        PA[3 * n + 3 * i + 3] = new PointF((float)((2 * n + i)* e *r), x);
-                        y = (float)(a5 * (2 * a4 * rr - a4 * a4 * rr * rr - 1)) * k;
+                        PA[3 * n + 3 * i + 3] = new PointF((2 * n + i)* e *r, x);
+                        y = (a5 * (2 * a4 * rr - a4 * a4 * rr * rr - 1)) * k;
                         x += y * (20 - (2 * n-1) * e) * r;
-                        PA[3 * n + 3 * i + 4] = new PointF((float)((i  + 1) * e + 20) * r, x);
+                        PA[3 * n + 3 * i + 4] = new PointF(((i  + 1) * e + 20) * r, x);
                     }
                 }
-                PA[PA.Length - 1] = new PointF((float)9999, 0);
+                PA[PA.Length - 1] = new PointF(9999, 0);
                 return PA;
             }
         }
@@ -842,7 +842,7 @@ namespace Reflection2
             List<PointF> A = new List<PointF>();
             // At the junction, x=0, the displacement is the sum of both components evaluated
             // there.
-            A.Add(new PointF((float)0, -SF(-ct) - SG(ct)));  
+            A.Add(new PointF(0, -SF(-ct) - SG(ct)));  
             int u1 = PS1.Length-2;
             int v1 = 1;
             // These loops skip vertices that have moved to x<=0, so only the spring side is built.
@@ -857,17 +857,17 @@ namespace Reflection2
                 if (x < x2)
                 {
                     float yval = PS1[u1].Y + SG(x + ct);
-                    A.Add(new PointF((float)(x), -yval));
+                    A.Add(new PointF(x, -yval));
                     u1--;
                 }
                 else
                 {
                     float yval = PS2[v1].Y + SF(x2 - ct);
-                    A.Add(new PointF((float)(x2), -yval));
+                    A.Add(new PointF(x2, -yval));
                     v1++;
                 }
             }
-            A.Add(new PointF((float)9999, 0));
+            A.Add(new PointF(9999, 0));
             return A.ToArray();
         }
 
@@ -878,7 +878,7 @@ namespace Reflection2
             PointF[] PS2 = RopeG();
 
             List<PointF> A = new List<PointF>();
-            A.Add(new PointF((float)(-l), 0));
+            A.Add(new PointF(-l, 0));
             int u1 = PS1.Length-2;
             int v1 = 1;
             while (PS1[u1].X + r * ct <= -l)
@@ -894,7 +894,7 @@ namespace Reflection2
                 if (x < x2)
                 {
                     float yval = PS1[u1].Y + RG(x + r * ct);
-                    A.Add(new PointF((float)(x), -yval));
+                    A.Add(new PointF(x, -yval));
                     u1--;
                 }
                 else
@@ -902,14 +902,14 @@ namespace Reflection2
                     if (x2 < 0)
                     {
                         float yval = PS2[v1].Y + RF(x2 - r * ct);
-                        A.Add(new PointF((float)(x2), -yval));
+                        A.Add(new PointF(x2, -yval));
                         v1++;
                     }
                 }
                 x = PS1[u1].X + r * ct;
                 x2 = PS2[v1].X - r * ct;
             }
-            A.Add(new PointF((float)0, -RF(-r * ct) - RG(r * ct)));
+            A.Add(new PointF(0, -RF(-r * ct) - RG(r * ct)));
 
             return A.ToArray();
         }
