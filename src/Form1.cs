@@ -140,7 +140,7 @@ namespace Reflection2
             // The menu value is in units of the pulse width, so the default "1" gives l=10, which
             // equals d. Convert.ToSingle throws FormatException when the editable combo text is
             // not a number.
-            l = Convert.ToSingle(comboBox2.Text) *10;
+            l = Convert.ToSingle(comboBox2.Text) * d;
             Init();
         }
 
@@ -177,7 +177,7 @@ namespace Reflection2
             t += dt;
             // The loop stops once the pulse front has travelled past the right edge. From t=-5
             // with dt=0.2 to xmax=50 this takes 275 ticks.
-            if (1 * t >= xmax)
+            if (c * t >= xmax)
             {
                 status = 2;
                 timerAnim.Enabled = false;       //タイマー停止
@@ -216,9 +216,9 @@ namespace Reflection2
                 // The marker spans x=5..15, which is the width a of the initial pulse placed by
                 // initt.
                 float xaux = -1 * initt;
-                g.DrawLine(p, xaux, 2.5F, xaux + 10, 2.5F);
+                g.DrawLine(p, xaux, 2.5F, xaux + a, 2.5F);
                 g.DrawLine(p, xaux, 2.25F, xaux, 2.75F);
-                g.DrawLine(p, xaux + 10, 2.25F, xaux + 10, 2.75F);
+                g.DrawLine(p, xaux + a, 2.25F, xaux + a, 2.75F);
                 Font f = new Font("Times New Roman", 2F, FontStyle.Italic);
                 g.DrawString("a", f, Brushes.Gray, xaux + 4, 2.5F);
                 f.Dispose();
