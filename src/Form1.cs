@@ -234,9 +234,6 @@ namespace Reflection2
             Pen p = new Pen(Color.Blue, 0);
             p.DashStyle = DashStyle.Solid;
 
-            //通過を考慮する枚数
-            int n = (int)Math.Ceiling(0.5 * r * 10 / l);
-
             //ひも自由端入射時のばね
             if (disp > 1)       //表示するときだけ以下を実行
             {
