@@ -319,7 +319,7 @@ namespace Reflection2
             {
                 PointF[] PA = RopeP();         
                 p.Width = ropeW;
-                // The round anchor marks the free left end of the visible string at x=-l.
+                // The round anchor marks the fixed left end of the visible string at x=-l.
                 p.StartCap = LineCap.RoundAnchor;
                 g.DrawLines(p, PA);
             }
@@ -717,8 +717,8 @@ namespace Reflection2
         ////////////ひも固定端入射時のひもの初期形 
         private PointF[] RopeF()
         {
-            // b is 2l, so X → -2l - X mirrors the shape about x=-l, the free end of the string. Y
-            // is negated to match the left-moving copy.
+            // b is 2l, so X → -2l - X mirrors the shape about x=-l, the fixed end of the string.
+            // Y is negated to match the left-moving copy.
             float b = 2 * l;
             PointF[] PA1, PA2;
 
